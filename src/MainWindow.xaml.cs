@@ -30,7 +30,7 @@ namespace MatchGame
             InitializeComponent();
 
             // The Tick handler is attached before SetUpGame starts the timer.
-            timer.Interval = System.TimeSpan.FromSeconds(1);
+            timer.Interval = System.TimeSpan.FromSeconds(.1);
             timer.Tick += Timer_Tick;
             SetUpGame();
         }
@@ -52,48 +52,48 @@ namespace MatchGame
 
                 SetUpGame();
             }
-            // One tick per second, so this fires after 10 ticks, about 10 seconds; the message
-            // shows the raw count, 10.
-            if (tentsOfSecondsElapsed == 10)
+            // Ten ticks per second, so this fires after 100 ticks, about 10 seconds; the message
+            // shows whole seconds, 10.
+            if (tentsOfSecondsElapsed == 100)
             {
                 timer.Stop();
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(2000);
                 SetUpGame();
             }
@@ -141,6 +141,7 @@ namespace MatchGame
             // Counters are reset on every new round, both at startup and after a win or timeout.
             tentsOfSecondsElapsed = 0;
             matchesFound = 0;
+            findingMatch = false;
         }
         private void TextBlock_MouseDown_2(object sender, MouseButtonEventArgs e)
         {
