@@ -14,7 +14,7 @@ namespace MatchGame
     {
         private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
 
-        private int tentsOfSecondsElapsed;
+        private int tenthsOfSecondsElapsed;
         private int matchesFound;
 
         private System.Windows.Controls.TextBlock lastTextBlockClicked;
@@ -38,8 +38,8 @@ namespace MatchGame
         private void Timer_Tick(object sender, System.EventArgs e)
         {
             // Each tick adds one; the display divides by ten, so 5 ticks shows "0.5s".
-            tentsOfSecondsElapsed++;
-            TimeTextBlock.Text = (tentsOfSecondsElapsed / 10F).ToString("0.0s");
+            tenthsOfSecondsElapsed++;
+            TimeTextBlock.Text = (tenthsOfSecondsElapsed / 10F).ToString("0.0s");
             // The win check runs before the time-limit check, so SetUpGame resets the counter to 0
             // and the limit branch cannot fire on the same tick.
             if (matchesFound == 8)
@@ -47,53 +47,53 @@ namespace MatchGame
                 // Stopping before the modal MessageBox keeps further ticks from re-entering this
                 // handler while the box is open.
                 timer.Stop();
-                MessageBox.Show($"Ты поймал всех животных за {tentsOfSecondsElapsed / 10F:0.0} сек." +
+                MessageBox.Show($"Ты поймал всех животных за {tenthsOfSecondsElapsed / 10F:0.0} сек." +
                     $"И песня начинаеться занаво...");
 
                 SetUpGame();
             }
             // Ten ticks per second, so this fires after 100 ticks, about 10 seconds; the message
             // shows whole seconds, 10.
-            if (tentsOfSecondsElapsed == 100)
+            if (tenthsOfSecondsElapsed == 100)
             {
                 timer.Stop();
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(10);
-                MessageBox.Show($"Ты не справился за {tentsOfSecondsElapsed / 10} сек , все тюрма.");
+                MessageBox.Show($"Ты не справился за {tenthsOfSecondsElapsed / 10} сек , все тюрма.");
                 System.Threading.Thread.Sleep(2000);
                 SetUpGame();
             }
@@ -139,7 +139,7 @@ namespace MatchGame
 
             timer.Start();
             // Counters are reset on every new round, both at startup and after a win or timeout.
-            tentsOfSecondsElapsed = 0;
+            tenthsOfSecondsElapsed = 0;
             matchesFound = 0;
             findingMatch = false;
         }
